@@ -89,8 +89,6 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Quaternion rotation;
 
-		public int childCount { get { return children.Count; } }
-
 		public Transform GetChild (int index) {
 			return children [index];
 		}
