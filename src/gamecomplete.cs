@@ -296,9 +296,8 @@ public class gamecomplete : MonoBehaviour {
 					lockButton3.SetActive (false);
 				}
 			}
-			// Going right wraps 3 to 0 and going left wraps -1 to 3, so index 3 is reached only by
-			// going left. Trucks needs at least four children.
-			if (Truckindex >= 3) {
+			// Going right wraps 3 to 0 and going left wraps 0 to 3. Trucks needs at least four children.
+			if (Truckindex > 3) {
 				Truckindex = 0;
 			} else if (Truckindex < 0) {
 				Truckindex = 3;

@@ -103,6 +103,8 @@ public class MenuTests : GameTest {
 		Assert.False (menu.lockButton2.activeSelf);
 		Assert.True (menu.lockButton1.activeSelf);
 		menu.leftRight ("right");
+		Assert.Equal (3, menu.Truckindex);
+		menu.leftRight ("right");
 		Assert.Equal (0, menu.Truckindex);
 		menu.leftRight ("left");
 		Assert.Equal (3, menu.Truckindex);
