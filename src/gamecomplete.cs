@@ -62,7 +62,7 @@ public class gamecomplete : MonoBehaviour {
 		// Every menu visit resets the control mode to the steering wheel.
 		PlayerPrefs.SetInt("ControllerType",2);
 		Time.timeScale = 1;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// Set by GameManager.Next. It is cleared below, so only the first menu load after
 		// finishing a level skips the main panel.
